@@ -24,6 +24,24 @@ namespace PrintingMonitor
         
         static public bool DebuggingMode;
 
+        // start-up state, set by Program.Main
+        static public bool AutoRunPar;
+        static public bool PrinterMonitoringEnabled;
+
+        // when set, log entries written with DontPopupShow false also show in a balloon
+        static public bool ShowExceptionsOnPopUp;
+
+        // logged on user, names the settings and statistics files
+        static public string UserName;
+
+        // settings kept in the configuration file
+        static public bool AllowPaperCount;
+        static public int MaxNumOfPapers;
+        static public bool ShowErrorMessages;
+        static public int TotalNumOfPapers;
+        static public bool EnableStatistics;
+        static public int MachineNameEncodedInt;
+
         /// <summary>
         /// These three flags stop a second help, registration or configuration window from opening.
         /// </summary>

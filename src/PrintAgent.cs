@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Management;
 using System.Data;
 using System.IO;
+using static PrintingMonitor.PrintMonitor;
 
 namespace PrintingMonitor
 {
@@ -118,6 +119,14 @@ namespace PrintingMonitor
 				{
 				}
 			}
+		}
+
+		/// <summary>
+		/// Writes an entry that never raises a popup.
+		/// </summary>
+		public void WriteToLogFile(string WriteText)
+		{
+			WriteToLogFile(WriteText, true);
 		}
 
 		public void ExternalPopUp(string WriteText)

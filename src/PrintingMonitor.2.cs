@@ -45,6 +45,7 @@ namespace PrintingMonitor
                 // "user1" give "PC01user1".
                 ConfigClass.MachineName = Environment.MachineName + Environment.UserName;
                 ConfigClass.RealMachineName = Environment.MachineName + Environment.UserName;
+                ConfigClass.UserName = Environment.UserName;
             }
             catch(Exception e)
             {
@@ -122,6 +123,7 @@ namespace PrintingMonitor
 
             // OnLoaded reads this once, clears it and hides the form.
             WindowStartState = true;
+            Application.Idle += new EventHandler(OnLoaded);
 
             // register to run on startup
             StartUpCreate();

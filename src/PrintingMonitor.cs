@@ -69,4 +69,66 @@ namespace PrintingMonitor
             return PrinterEventType.PaperCountTotalEvent;
         }
     }
+
+    internal class PaperCountMaxClass: PrinterClass
+    {
+        /// <summary>
+        /// Pages of the job that passed MaxNumOfPapers.
+        /// </summary>
+        private int m_NumOfPapers;
+        private string m_DocumentName;
+        public PaperCountMaxClass(string PrinterName, uint PrinterEventCode, int NumOfPapers, string DocumentName) : base(PrinterName, PrinterEventCode) {
+            this.NumOfPapers = NumOfPapers;
+            this.DocumentName = DocumentName;
+        }
+        public int NumOfPapers
+        {
+            get { return m_NumOfPapers; }
+            set { m_NumOfPapers = value; }
+        }
+
+        public string DocumentName
+        {
+            get { return m_DocumentName; }
+            set { m_DocumentName = value; }
+        }
+
+        public override PrinterEventType GetEventType() {
+            return PrinterEventType.PaperCountMaxEvent;
+        }
+    }
+
+    internal class PrintErrorClass: PrinterClass
+    {
+        /// <summary>
+        /// The error bits of the job's status mask as text, for example "Genaral;OffLine;".
+        /// </summary>
+        private string m_PrintErrorMessage;
+        public PrintErrorClass(string PrinterName, uint PrinterEventCode, string PrintErrorMessage) : base(PrinterName, PrinterEventCode) {
+            this.PrintErrorMessage = PrintErrorMessage;
+        }
+        public string PrintErrorMessage
+        {
+            get { return m_PrintErrorMessage; }
+            set { m_PrintErrorMessage = value; }
+        }
+
+        public override PrinterEventType GetEventType() {
+            return PrinterEventType.ErrorEvent;
+        }
+    }
+
+    internal enum PrinterEventType { UndeclaredEvent, PaperCountTotalEvent, PaperCountMaxEvent, ErrorEvent }
+
+    internal enum QueueStateType { Ready, Busy }
+
+    internal enum PrinterAction { Pause, Resume }
+
+    internal class PrintMonitor
+    {
+        /// <summary>
+        /// Processing stage of a MyPrintJob, from its arrival to its clean-up.
+        /// </summary>
+        internal enum PrintJobStage { Null, New, Handled, CountTotal, CountMax, Error, Disposed }
+    }
 }
