@@ -209,6 +209,9 @@ namespace PrintingMonitor
             // close log file on the way out
             LogFile.CloseLogFile();
 
+            // take the tray icon away before the program ends (Mono fails on a visible one at exit)
+            notifyIcon1.Visible = false;
+
             base.OnFormClosed(e);
         }
         //--------------------------------------------------------------------
