@@ -312,8 +312,7 @@ namespace PrintingMonitor
                 //03- count
                 else
                 {
-                    // Receives the combined figure, not the job's own pages.
-                    PaperClass.AddPaperCount(GetTotalPages);
+                    PaperClass.AddPaperCount(NewPrintJob.TotalPages);
                     NewPrintJob.PrintJobStage = PrintJobStage.Disposed;
                     LogFile.WriteToLogFile("doing : printJob disposed");
                 }
