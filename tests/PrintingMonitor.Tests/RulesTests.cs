@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PrintingMonitor.Tests
@@ -11,6 +12,47 @@ namespace PrintingMonitor.Tests
         public RulesTests()
         {
             App.Start();
+        }
+
+        [Fact]
+        public void OnlyPrintingSpoolingOrAnEmptyStatusMaskIsCounted()
+        {
+            App.Monitoring(0);
+            ConfigClass.ShowErrorMessages = false;
+            MyPrintJobCollection Jobs = MyPrintJobCollection.Instance();
+            Jobs.HandleArrivedPrintJob(new MyPrintJob { JobID = 9001, Name = "Rule Printer, 9001", TotalPages = 5, StatusMask = 4 });
+            Jobs.HandleArrivedPrintJob(new MyPrintJob { JobID = 9002, Name = "Rule Printer, 9002", TotalPages = 5, StatusMask = 2 });
+            Assert.Equal(0u, PaperClass.PaperCount);
+            Jobs.HandleArrivedPrintJob(new MyPrintJob { JobID = 9003, Name = "Rule Printer, 9003", TotalPages = 4, StatusMask = 0 });
+            Jobs.HandleArrivedPrintJob(new MyPrintJob { JobID = 9004, Name = "Rule Printer, 9004", TotalPages = 2, StatusMask = 16 });
+            Assert.Equal(6u, PaperClass.PaperCount);
+            Assert.True(App.NoAlert());
+        }
+
+        [Fact]
+        public void EventsWaitBehindTheShownOneRepeatsAreRejectedAndBlockedOnesAreSkipped()
+        {
+            App.Monitoring(8);
+            PrintQueueClass Queue = PrintQueueClass.Instance();
+            uint MaxJob = App.Print(15);
+            Form MaxWindow = App.WaitForForm(typeof(PaperCountMaxForm));
+            uint ErrorJob = App.Print(1, 2 | 32 | 64 | 512);
+            Assert.True(App.WaitFor(() => App.StatusMask(ErrorJob) == 611));
+            Assert.True(Queue.SearchQueueForEventCode(new PrinterClass(App.JobName(MaxJob), MaxJob)));
+            Assert.True(Queue.SearchQueueForEventCode(new PrinterClass(App.JobName(ErrorJob), ErrorJob)));
+            Assert.False(Queue.SearchQueueForEventCode(new PrinterClass("Other Printer, " + MaxJob, MaxJob)));
+            Assert.Empty(App.Forms(typeof(PrintErrorForm)));
+
+            App.Click(MaxWindow, "PaperCountMaxResume");
+            Form ErrorWindow = App.WaitForForm(typeof(PrintErrorForm));
+            Assert.Equal("Genaral;OffLine;PaperOut;Blocked.", App.Control<Label>(ErrorWindow, "SetErrorErrorMessage").Text);
+            uint BlockedJob = App.Print(1, 2);
+            Assert.True(App.WaitFor(() => App.StatusMask(BlockedJob) == 3));
+            App.OnUi(ErrorWindow, () => App.Control<CheckBox>(ErrorWindow, "DontShowPrintingError").Checked = true);
+            App.Click(ErrorWindow, "PrintErrorOK");
+            Assert.True(App.Closed(typeof(PrintErrorForm)));
+            Assert.True(App.NoAlert());
+            Assert.False(Queue.SearchQueueForEventCode(new PrinterClass(App.JobName(BlockedJob), BlockedJob)));
         }
 
         [Fact]
