@@ -28,6 +28,7 @@ namespace PrintingMonitor.Tests
         public const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
         public static readonly PrintingMonitor MainForm;
         public static readonly bool ConfigurationOpenedAtStart;
+        public static readonly bool ActiveAtStart;
         private static int LastJobID = 100;
 
         static App()
@@ -46,6 +47,7 @@ namespace PrintingMonitor.Tests
             WaitFor(() => Forms(typeof(PrintingMonitor), false).Count > 0);
             MainForm = (PrintingMonitor)Forms(typeof(PrintingMonitor), false)[0];
             ConfigurationOpenedAtStart = WaitForForm(typeof(ConfigurationForm)) != null;
+            ActiveAtStart = ConfigClass.ApplicationActive;
         }
 
         public static void Start()
@@ -57,8 +59,15 @@ namespace PrintingMonitor.Tests
         /// </summary>
         public static List<Form> Forms(Type FormType, bool Visible = true)
         {
-            lock (Application.OpenForms)
-                return Application.OpenForms.Cast<Form>().Where(f => f.GetType() == FormType && (f.Visible || !Visible)).ToList();
+            // the program's threads open and close windows meanwhile: read again until a read holds
+            for (;;)
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().Where(f => f.GetType() == FormType && (f.Visible || !Visible)).ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                }
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace PrintingMonitor.Tests
             Assert.Contains("Run Mode : User", File.ReadAllText(App.LogFile));
             Assert.Equal(Application.ExecutablePath + " Auto", Registry.CurrentUser.OpenSubKey(App.RunKey).GetValue("Printing Monitor"));
             Assert.True(App.ConfigurationOpenedAtStart);
-            Assert.True(ConfigClass.PrinterMonitoringEnabled);
+            Assert.True(App.ActiveAtStart && ConfigClass.PrinterMonitoringEnabled);
         }
 
         [Fact]
