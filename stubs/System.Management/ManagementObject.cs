@@ -79,7 +79,8 @@ namespace System.Management
         /// </summary>
         public object InvokeMethod(string MethodName, object[] Args)
         {
-            uint StatusMask = Convert.ToUInt32(Spooler.ReadJobFile(m_JobFile)["StatusMask"]);
+            IDictionary<string, object> Job = Spooler.ReadJobFile(m_JobFile);
+            uint StatusMask = Convert.ToUInt32(Job["StatusMask"]);
             if (MethodName == "Pause")
                 StatusMask |= PausedMask;
             else if (MethodName == "Resume")
@@ -87,9 +88,10 @@ namespace System.Management
             else
                 throw new NotSupportedException(MethodName);
 
+            Job["StatusMask"] = StatusMask;
             List<string> Lines = new List<string>();
-            foreach (string Line in File.ReadAllLines(m_JobFile))
-                Lines.Add(Line.Split('=')[0].Trim() == "StatusMask" ? "StatusMask=" + StatusMask : Line);
+            foreach (KeyValuePair<string, object> Property in Job)
+                Lines.Add(Property.Key + "=" + Property.Value);
             File.WriteAllLines(m_JobFile, Lines);
             return 0u;
         }
