@@ -49,6 +49,7 @@ namespace PrintingMonitor
 			DisplayClass=null;
 			PublicQueueClass=PrintQueueClass.Instance();
 			LogFile = LogFileClass.Instance();			
+			PrintJobCollection = MyPrintJobCollection.Instance();	
 			try
 			{
 				DisplayClass=(PaperCountTotalClass)PublicQueueClass.RetreiveCurrentClass();
@@ -57,13 +58,14 @@ namespace PrintingMonitor
 			{
 				LogFile.WriteToLogFile("error : Paper count total received the wrong event" + Environment.NewLine + er ,false);
 				this.Close();
+				return;
 			}
 			if (DisplayClass==null)
 			{
 				LogFile.WriteToLogFile("error : Paper count total received a null event" , false);
 				this.Close();
+				return;
 			}
-			PrintJobCollection = MyPrintJobCollection.Instance();	
 			SetTotalDocumentName.Text=DisplayClass.DocumentName;
 			// Keeps only the text before the first comma; for example "P1,7" shows as "P1".
 			SetTotalPrinterName.Text=DisplayClass.PrinterName.Split(splitter)[0];
