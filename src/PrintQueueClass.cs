@@ -166,11 +166,12 @@ namespace PrintingMonitor
 
             // PaperCountMaxEvent skips both blocks above: it is queued without pausing any job.
             PrinterClassQueue.Enqueue(PrinterClass);
-            CurrentPrinterClass = PrinterClass;
 
             // if the queue is not available at the moment, we cant just pop new memo forms into the screen !!
+            // (and the event on the screen stays the current one, which its window reads)
             if (QueueState != QueueStateType.Busy)
             {
+                CurrentPrinterClass = PrinterClass;
                 RetreiveFromQueue();
             }
 

@@ -72,6 +72,22 @@ namespace PrintingMonitor.Tests
         }
 
         [Fact]
+        public void AJobPastTheTotalAndAJobInErrorPrintedTogetherAreShownInTurn()
+        {
+            App.Monitoring(95);
+            uint Job = App.Print(10, 8, "book.doc");
+            App.Print(1, 2);
+            Form Window = App.WaitForForm(typeof(PaperCountTotalForm));
+            Assert.Equal("book.doc", App.Control<Label>(Window, "SetTotalDocumentName").Text);
+            App.Click(Window, "PaperCountTotalResume");
+            Assert.True(App.Closed(typeof(PaperCountTotalForm)));
+            App.Click(App.WaitForForm(typeof(PrintErrorForm)), "PrintErrorOK");
+            Assert.True(App.Closed(typeof(PrintErrorForm)));
+            Assert.Equal(8u, App.StatusMask(Job));
+            Assert.Equal(105u, PaperClass.PaperCount);
+        }
+
+        [Fact]
         public void AJobPastTheMaxIsShownUnpausedAndResumeCountsIt()
         {
             App.Monitoring(8);
