@@ -134,11 +134,14 @@ namespace PrintingMonitor
                 // the queue may contain an element with the same printer name and printer event code
                 // if that happens, we do not have to pop another memo form on the screen
                 // instead we replace the NumOfPapers property of that object with the new value
+                // nor when a total form is on the screen, as it resumes or cancels all totals;
+                // else the event waits its turn in the queue
                 if ((PrinterClassQueue.Count != 0) || (QueueState == QueueStateType.Busy))
                 {
                     TmpPaperCountTotalClass = (PaperCountTotalClass)PrinterClass;
-                    SearchQueueForPaperTotalEvent(PrinterClass, TmpPaperCountTotalClass.NumOfPapers);
-                    return;
+                    if (SearchQueueForPaperTotalEvent(PrinterClass, TmpPaperCountTotalClass.NumOfPapers) ||
+                        (CurrentPrinterClass.GetEventType() == PrinterEventType.PaperCountTotalEvent))
+                        return;
                 }
             }
             

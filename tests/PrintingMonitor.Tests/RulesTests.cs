@@ -56,6 +56,28 @@ namespace PrintingMonitor.Tests
         }
 
         [Fact]
+        public void ATotalEventWaitsBehindAnotherAlertButJoinsAShownTotal()
+        {
+            App.Monitoring(95);
+            App.Print(1, 2);
+            Form ErrorWindow = App.WaitForForm(typeof(PrintErrorForm));
+            uint Job = App.Print(10, 8, "first.doc");
+            Assert.True(App.WaitFor(() => App.StatusMask(Job) == 9));
+            App.Click(ErrorWindow, "PrintErrorOK");
+            Form Window = App.WaitForForm(typeof(PaperCountTotalForm));
+            Assert.Equal("first.doc", App.Control<Label>(Window, "SetTotalDocumentName").Text);
+
+            uint JoinedJob = App.Print(10);
+            Assert.True(App.WaitFor(() => App.StatusMask(JoinedJob) == 9));
+            App.Click(Window, "PaperCountTotalResume");
+            Assert.True(App.Closed(typeof(PaperCountTotalForm)));
+            Assert.True(App.NoAlert());
+            Assert.Equal(8u, App.StatusMask(Job));
+            Assert.Equal(8u, App.StatusMask(JoinedJob));
+            Assert.Equal(115u, PaperClass.PaperCount);
+        }
+
+        [Fact]
         public void PrintedAndDeletedCountsStopAt65535WhileThePaperCountGoesOn()
         {
             PaperClass.NumOfPrinted = 65530;
