@@ -206,7 +206,13 @@ namespace PrintingMonitor
                     // A blocked event counts as already shown. ReleaseQueue goes Ready and pulls
                     // the next item, so a run of blocked events is worked through by recursion
                     // between these two methods. The method returns null here even when a later
-                    // item gets shown.
+                    // item gets shown. A blocked total event is closed as its form would be: the
+                    // jobs waiting on the total resume and are counted.
+                    if (TmpPrinterEventType == PrinterEventType.PaperCountTotalEvent)
+                    {
+                        PauseResumeAllTotal(PrinterAction.Resume);
+                        PrintJobCollection.SetAllTotalToDisposed();
+                    }
                     this.ReleaseQueue();
                     return null;
                 }

@@ -78,6 +78,22 @@ namespace PrintingMonitor.Tests
         }
 
         [Fact]
+        public void ATotalEventWaitingWhileCountingIsTurnedOffResumesItsJob()
+        {
+            App.Monitoring(95);
+            App.Print(1, 2);
+            Form ErrorWindow = App.WaitForForm(typeof(PrintErrorForm));
+            uint Job = App.Print(10);
+            Assert.True(App.WaitFor(() => App.StatusMask(Job) == 9));
+            ConfigClass.AllowPaperCount = false;
+            App.Click(ErrorWindow, "PrintErrorOK");
+            Assert.True(App.Closed(typeof(PrintErrorForm)));
+            Assert.True(App.NoAlert());
+            Assert.Equal(8u, App.StatusMask(Job));
+            Assert.Equal(105u, PaperClass.PaperCount);
+        }
+
+        [Fact]
         public void PrintedAndDeletedCountsStopAt65535WhileThePaperCountGoesOn()
         {
             PaperClass.NumOfPrinted = 65530;
