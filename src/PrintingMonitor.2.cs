@@ -139,7 +139,7 @@ namespace PrintingMonitor
                 RegistryKey subKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
                 if (subKey != null)
                 {
-                    subKey.DeleteValue("Printing Monitor");
+                    subKey.DeleteValue("Printing Monitor", false);
                 }
 
                 subKey.Close();
