@@ -108,8 +108,12 @@ namespace PrintingMonitor
 			{
 				try
 				{
-					sw.WriteLine("- " + Environment.TickCount.ToString() + ": " +  WriteText);
-					sw.Flush();
+					// the WMI thread, the alert threads and the UI thread all write here
+					lock (this)
+					{
+						sw.WriteLine("- " + Environment.TickCount.ToString() + ": " +  WriteText);
+						sw.Flush();
+					}
 					if (ConfigClass.ShowExceptionsOnPopUp && !DontPopupShow)
 					{
 						OnPopUpTrigger(WriteText);
