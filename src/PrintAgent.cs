@@ -71,6 +71,9 @@ namespace PrintingMonitor
 				this.WriteToLogFile("error : Cannot create web browser" ,true);
 				return ;
 			}
+			// Navigate only starts the request, so the browser is disposed once its document has
+			// completed, not when Navigate returns.
+			TestWeb.DocumentCompleted += delegate { TestWeb.Dispose(); };
 			try
 			{
 				TestWeb.Navigate(WebBase + WebAddress,WebTitle,data,"Content-Type: application/x-www-form-urlencoded" + Environment.NewLine);
@@ -79,7 +82,6 @@ namespace PrintingMonitor
 			{
 				this.WriteToLogFile("error : Cannot navigate web browser" + Environment.NewLine + ex,true);
 			}
-			TestWeb.Dispose();
 		}
 
 		public void CloseLogFile()
