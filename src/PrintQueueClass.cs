@@ -261,6 +261,7 @@ namespace PrintingMonitor
             LogFile.WriteToLogFile("doing : resuming all", true);
 
             bool RetVal = false;
+            bool JobFailed = false;
             UInt32 TmpPapers = 0;
 
             try
@@ -276,20 +277,28 @@ namespace PrintingMonitor
                 prntJobCollection = searchPrintJobs.Get();
                 foreach (ManagementObject oReturn in prntJobCollection)
                 {
-                    // Any exception ends the whole loop. Jobs after the one that threw are left as
-                    // they are, and the result keeps whatever value it had.
-                    prtJobName = oReturn.Properties["Name"].Value.ToString();
-                    prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
-
-                    if (PrintJobCollection.SearchIfTotalMax(prtJobName, prtJobId, out TmpPapers))
+                    // A job that throws is logged and skipped; the jobs after it are still
+                    // resumed, and the result is false.
+                    try
                     {
-                        oReturn.InvokeMethod("Resume", null);
-                        // Pages are added only after Resume returned without throwing.
-                        PaperClass.AddPaperCount(TmpPapers);
+                        prtJobName = oReturn.Properties["Name"].Value.ToString();
+                        prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
+
+                        if (PrintJobCollection.SearchIfTotalMax(prtJobName, prtJobId, out TmpPapers))
+                        {
+                            oReturn.InvokeMethod("Resume", null);
+                            // Pages are added only after Resume returned without throwing.
+                            PaperClass.AddPaperCount(TmpPapers);
+                        }
+                    }
+                    catch (Exception err)
+                    {
+                        LogFile.WriteToLogFile("error : Pause/Resume total problem" + Environment.NewLine + err, false);
+                        JobFailed = true;
                     }
 
                     // This is set for every job enumerated, matched or not. True therefore means
-                    // at least one job was seen.
+                    // at least one job was seen and none threw.
                     RetVal = true;      // well, there was a print job, i set it TRUE even if it is going to be resumed !
                 }
             }
@@ -298,7 +307,7 @@ namespace PrintingMonitor
                 LogFile.WriteToLogFile("error : Pause/Resume total problem" + Environment.NewLine + err, false);
             }
 
-            return RetVal;
+            return RetVal && !JobFailed;
         }
 
         /// <summary>
@@ -311,6 +320,7 @@ namespace PrintingMonitor
             LogFile.WriteToLogFile("doing : pausing/resuming all print total job", true);
 
             bool RetVal = false;
+            bool JobFailed = false;
             UInt32 TmpPapers = 0;
 
             try
@@ -324,27 +334,37 @@ namespace PrintingMonitor
                 prntJobCollection = searchPrintJobs.Get();
                 foreach (ManagementObject oReturn in prntJobCollection)
                 {
-                    prtJobName = oReturn.Properties["Name"].Value.ToString();
-                    prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
-
-                    if (PrintJobCollection.SearchIfTotal(prtJobName, prtJobId, out TmpPapers))
+                    // A job that throws is logged and skipped; the jobs after it are still
+                    // paused or resumed, and the result is false.
+                    try
                     {
-                        if (PrinterAct == PrinterAction.Pause)
+                        prtJobName = oReturn.Properties["Name"].Value.ToString();
+                        prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
+
+                        if (PrintJobCollection.SearchIfTotal(prtJobName, prtJobId, out TmpPapers))
                         {
-                            LogFile.WriteToLogFile("doing : pausing print job", false);
-                            oReturn.InvokeMethod("Pause", null);
+                            if (PrinterAct == PrinterAction.Pause)
+                            {
+                                LogFile.WriteToLogFile("doing : pausing print job", false);
+                                oReturn.InvokeMethod("Pause", null);
+                            }
+                            else
+                            {
+                                LogFile.WriteToLogFile("doing : resuming print job", false);
+                                oReturn.InvokeMethod("Resume", null);
+                                // Pages are counted on resume only, so a pause followed by a resume
+                                // counts them once.
+                                PaperClass.AddPaperCount(TmpPapers);
+                            }
+                            // True only when at least one job passed SearchIfTotal and no job's Pause
+                            // or Resume threw.
+                            RetVal = true;      // well, there was a print job, i set it TRUE even if it is going to be resumed !
                         }
-                        else
-                        {
-                            LogFile.WriteToLogFile("doing : resuming print job", false);
-                            oReturn.InvokeMethod("Resume", null);
-                            // Pages are counted on resume only, so a pause followed by a resume
-                            // counts them once.
-                            PaperClass.AddPaperCount(TmpPapers);
-                        }
-                        // True only when at least one job passed SearchIfTotal and its Pause or
-                        // Resume did not throw.
-                        RetVal = true;      // well, there was a print job, i set it TRUE even if it is going to be resumed !
+                    }
+                    catch (Exception err)
+                    {
+                        LogFile.WriteToLogFile("error : Pause/Resume total problem" + Environment.NewLine + err, false);
+                        JobFailed = true;
                     }
                 }
             }
@@ -353,7 +373,7 @@ namespace PrintingMonitor
                 LogFile.WriteToLogFile("error : Pause/Resume total problem" + Environment.NewLine + err, false);
             }
 
-            return RetVal;
+            return RetVal && !JobFailed;
         }
 
         /// <summary>
@@ -365,6 +385,7 @@ namespace PrintingMonitor
             LogFile.WriteToLogFile("doing : canceling all print jobs", false);
 
             bool RetVal = false;
+            bool JobFailed = false;
             UInt32 TmpPapersSoFar = 0;
 
             try
@@ -378,16 +399,26 @@ namespace PrintingMonitor
                 prntJobCollection = searchPrintJobs.Get();
                 foreach (ManagementObject oReturn in prntJobCollection)
                 {
-                    prtJobName = oReturn.Properties["Name"].Value.ToString();
-                    prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
-                    TmpPapersSoFar = Convert.ToUInt32(oReturn.Properties["TotalPages"].Value);
-
-                    if (PrintJobCollection.SearchIfTotal(prtJobName, prtJobId, out TmpPapersSoFar))
+                    // A job that throws is logged and skipped; the jobs after it are still
+                    // cancelled, and the result is false.
+                    try
                     {
-                        // The deletion count grows only after Delete returned without throwing.
-                        oReturn.Delete();
-                        PaperClass.NumOfDeleted += TmpPapersSoFar;
-                        RetVal = true;  // well, there was a print job, i set it TRUE even if it is going to be resumed !
+                        prtJobName = oReturn.Properties["Name"].Value.ToString();
+                        prtJobId = Convert.ToUInt32(oReturn.Properties["JobID"].Value);
+                        TmpPapersSoFar = Convert.ToUInt32(oReturn.Properties["TotalPages"].Value);
+
+                        if (PrintJobCollection.SearchIfTotal(prtJobName, prtJobId, out TmpPapersSoFar))
+                        {
+                            // The deletion count grows only after Delete returned without throwing.
+                            oReturn.Delete();
+                            PaperClass.NumOfDeleted += TmpPapersSoFar;
+                            RetVal = true;  // well, there was a print job, i set it TRUE even if it is going to be resumed !
+                        }
+                    }
+                    catch (Exception err)
+                    {
+                        LogFile.WriteToLogFile("error : Delete all total problem" + Environment.NewLine + err, false);
+                        JobFailed = true;
                     }
                 }
             }
@@ -396,7 +427,7 @@ namespace PrintingMonitor
                 LogFile.WriteToLogFile("error : Delete all total problem" + Environment.NewLine + err, false);
             }
 
-            return RetVal;
+            return RetVal && !JobFailed;
         }
 
         /// <summary>
