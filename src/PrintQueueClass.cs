@@ -269,8 +269,6 @@ namespace PrintingMonitor
                 // if there is no print job, this will jump into the catch statement
                 string prtJobName = "";
                 UInt32 prtJobId = 0;
-                char[] Tokenizer = new char[1];
-                Tokenizer[0] = Convert.ToChar(",");
 
                 // Get runs the query again on each call, so the jobs seen are those present at
                 // this moment.
@@ -328,8 +326,6 @@ namespace PrintingMonitor
                 // if there is no print job, this will jump into the catch statement
                 string prtJobName = "";
                 UInt32 prtJobId = 0;
-                char[] Tokenizer = new char[1];
-                Tokenizer[0] = Convert.ToChar(",");
 
                 prntJobCollection = searchPrintJobs.Get();
                 foreach (ManagementObject oReturn in prntJobCollection)
@@ -393,8 +389,6 @@ namespace PrintingMonitor
                 // if there is no print job, this will jump into the catch statement
                 string prtJobName = "";
                 UInt32 prtJobId = 0;
-                char[] Tokenizer = new char[1];
-                Tokenizer[0] = Convert.ToChar(",");
 
                 prntJobCollection = searchPrintJobs.Get();
                 foreach (ManagementObject oReturn in prntJobCollection)
