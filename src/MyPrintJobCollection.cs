@@ -285,11 +285,10 @@ namespace PrintingMonitor
                 // and a 10-page job give 105. With TotalNumOfPapers 100 and counting allowed, a
                 // CountTotal event is queued.
                 PrintAmount = NewPrintJob.TotalPages + PaperClass.PaperCount;
-                uint GetTotalPages = PrintAmount;
 
                 //01- check totall
-                if (ConfigClass.AllowPaperCount && ConfigClass.ApplicationActive && GetTotalPages > ConfigClass.TotalNumOfPapers)
-                    //if number of pages needed to end total is reached then  create new QueueDataClass
+                if (ConfigClass.AllowPaperCount && ConfigClass.ApplicationActive && PrintAmount > ConfigClass.TotalNumOfPapers)
+                    //if number of pages needed to end total is reached then  create new PaperCountTotalClass
                 {
                     NewPrintJob.PrintJobStage = PrintJobStage.CountTotal;
                     LogFile.WriteToLogFile("doing : printJob count total event");
@@ -299,8 +298,8 @@ namespace PrintingMonitor
                 }
                 //if we didn't reached end total then carry on with following tests
                 //02- max
-                else if (GetTotalPages > ConfigClass.MaxNumOfPapers && ConfigClass.ApplicationActive)
-                //if number of pages to print exist max then we need to stop printing so create an QueueDataClass
+                else if (PrintAmount > ConfigClass.MaxNumOfPapers && ConfigClass.ApplicationActive)
+                //if number of pages to print exist max then we need to stop printing so create a PaperCountMaxClass
                 {
                     NewPrintJob.PrintJobStage = PrintJobStage.CountMax;
                     LogFile.WriteToLogFile("doing : printJob count max event");
@@ -321,7 +320,6 @@ namespace PrintingMonitor
             else
             {
                 //04- error
-                uint GetTotalPages = PrintAmount;
                 if (ConfigClass.ShowErrorMessages && ConfigClass.ApplicationActive)
                 {
                     if ((NewPrintJob.StatusMask & ErrorMask) == ErrorMask || (NewPrintJob.StatusMask & OfflineMask) == OfflineMask
@@ -348,7 +346,7 @@ namespace PrintingMonitor
                     }
                 }
                 // PrintAmount is still 0 in this branch, so no pages are added.
-                PaperClass.AddPaperCount(GetTotalPages);
+                PaperClass.AddPaperCount(PrintAmount);
                 NewPrintJob.PrintJobStage = PrintJobStage.Disposed;
                 LogFile.WriteToLogFile("doing : printJob disposed");
             }
