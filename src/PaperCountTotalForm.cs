@@ -70,15 +70,15 @@ namespace PrintingMonitor
 			// Keeps only the text before the first comma; for example "P1,7" shows as "P1".
 			SetTotalPrinterName.Text=DisplayClass.PrinterName.Split(splitter)[0];
 			NumOfPapersPrinted.Text = PaperClass.PaperCount.ToString();
-			// Here x is vertical and y horizontal. The form sits 100 px in from the bottom-right
-			// of the primary screen; e.g. 1920x1080 with a 320x320 form gives (1500, 660). It
-			// falls back to (10,10) when the screen is too small.
-			int x = (Screen.PrimaryScreen.Bounds).Height;
-			int y = (Screen.PrimaryScreen.Bounds).Width - (this.Width+100);
-			x = x - (this.Height+100);
-			if(y>0 && x>0)
+			// The form sits 100 px in from the bottom-right of the primary screen; e.g.
+			// 1920x1080 with a 320x320 form gives (1500, 660). It falls back to (10,10) when
+			// the screen is too small.
+			int h = Screen.PrimaryScreen.Bounds.Height;
+			int w = Screen.PrimaryScreen.Bounds.Width - (this.Width+100);
+			h = h - (this.Height+100);
+			if(w>0 && h>0)
 			{
-				this.Location = new System.Drawing.Point(y,x);
+				this.Location = new System.Drawing.Point(w,h);
 			}
 			else
 			{
@@ -127,7 +127,6 @@ namespace PrintingMonitor
 			this.Hide();
 			// Must be set before Close, or OnFormClosed would resume the jobs that are being
 			// cancelled.
-			DeleteCommand=true;
 			DeleteCommand=true;
 			if (!PublicQueueClass.CancelAllTotal()) 
 			{
