@@ -56,8 +56,7 @@ namespace PrintingMonitor
             SetErrorErrorMessage.Text = DisplayClass.PrintErrorMessage;
             int h;
             int w;
-            Rectangle r = Screen.PrimaryScreen.Bounds;
-            h = r.Height;
+            h = Screen.PrimaryScreen.Bounds.Height;
             w = Screen.PrimaryScreen.Bounds.Width;
             // Puts the form near the bottom-right corner, 100 pixels in from each edge. Example:
             // on a 1920x1080 screen with a 320x310 form, this gives (1500, 670). If the screen is
