@@ -28,7 +28,7 @@ namespace PrintingMonitor
             {
                 // Environment.TickCount counts milliseconds since system start and wraps to
                 // negative after about 24.9 days of uptime, so this value may be negative.
-                ConfigClass.TickCounter = (int)Environment.TickCount;
+                ConfigClass.TickCounter = Environment.TickCount;
             }
             catch
             {
